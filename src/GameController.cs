@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Spawns the playing field chosen in the shop, indexed by the saved "CurrentView".
+/// </summary>
+public class GameController : MonoBehaviour
+{
+    public GameObject[] mView_Obj;
+
+    private void Start()
+    {
+        int CurrentViewNo = 0;
+
+        // Missing key reads as 0, so a fresh install gets the first field; the array must hold
+        // every index ViewScript can save (0 to 3).
+        CurrentViewNo = PlayerPrefs.GetInt("CurrentView");
+
+        Instantiate(mView_Obj[CurrentViewNo]);
+    }
+}
