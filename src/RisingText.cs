@@ -11,8 +11,7 @@ public class RisingText : MonoBehaviour
     public Color color = Color.white;
 
     /// <summary>
-    /// Start runs after setup and overwrites rise speed and fade rate with 1 unit/s and 4 s, so the
-    /// values passed here do not take effect.
+    /// Shows the points, which rise at rise_speed units a second and fade out over duration seconds.
     /// </summary>
     public void setup(int points, float duration, float rise_speed)
     {
@@ -25,14 +24,13 @@ public class RisingText : MonoBehaviour
     {
         alpha = 1;
         cam = GameObject.Find("Main Camera").GetComponent<Camera>();
-        crds_delta = new Vector3(0, 1f, 0);
-        life_loss = 1 / 4f;
     }
 
     void Update()
     {
         transform.Translate(crds_delta * Time.deltaTime);
-        // With life_loss 0.25, alpha goes from 1 to 0 in 4 seconds, then the object is destroyed.
+        // With life_loss 1 / duration, alpha goes from 1 to 0 in duration seconds, then the object is
+        // destroyed.
         alpha -= Time.deltaTime * life_loss;
         GetComponent<Renderer>().material.color = new Color(color.r, color.g, color.b, alpha);
 

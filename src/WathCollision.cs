@@ -168,5 +168,6 @@ public class WathCollision : MonoBehaviour
         // "Over" = 2 makes the menu scene open on the menu screen rather than the logo.
         PlayerPrefs.SetInt("Over", 2);
         Constant.is_InterstitalShow = true;
+        Application.LoadLevel("Menu");
     }
 }
