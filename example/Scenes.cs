@@ -34,17 +34,16 @@ public static class Scenes
 
     static T Add<T>(string name, Component parent = null) where T : Component, new() => Obj(name, parent).AddComponent<T>();
 
-    static Button AnimatedButton(string name, Component parent)
+    static T Animated<T>(string name, Component parent = null) where T : Component, new()
     {
-        Button button = Add<Button>(name, parent);
-        button.gameObject.AddComponent<Animator>();
-        return button;
+        T component = Add<T>(name, parent);
+        component.gameObject.AddComponent<Animator>();
+        return component;
     }
 
     static Image Banner(string name)
     {
-        Image banner = Add<Image>(name);
-        banner.gameObject.AddComponent<Animator>();
+        Image banner = Animated<Image>(name);
         banner.gameObject.SetActive(false);
         return banner;
     }
@@ -68,10 +67,10 @@ public static class Scenes
         splash.mImg_exit = Add<Image>("Close", splash);
 
         MenuButtonAnim menu = Add<MenuButtonAnim>("Menu");
-        menu._mArcde = AnimatedButton("Arcade", menu);
-        menu._mTime = AnimatedButton("Time", menu);
-        menu._mTarget = AnimatedButton("Target", menu);
-        menu._mExpert = AnimatedButton("Expert", menu);
+        menu._mArcde = Animated<Button>("Arcade", menu);
+        menu._mTime = Animated<Button>("Time", menu);
+        menu._mTarget = Animated<Button>("Target", menu);
+        menu._mExpert = Animated<Button>("Expert", menu);
         menu.mClick = click;
 
         Shop shop = Add<Shop>("Shop");
