@@ -37,7 +37,12 @@ public class ReadText : MonoBehaviour
         {
             yield return www;
             Debug.Log(www.text);
-            mImg = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0));
+            // A failed download or data that is not an image leaves mImg null, so a tap opens the
+            // offline page.
+            if (www.error == null && www.texture.width > 0)
+            {
+                mImg = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0));
+            }
         }
     }
 

@@ -57,6 +57,8 @@ public class MenuTests : PlayTest
     [Theory]
     [InlineData("missing.txt")] // the fetch fails
     [InlineData("ftp.txt")] // the link is not http(s)
+    [InlineData("lost.txt")] // the image download fails
+    [InlineData("text.txt")] // the image is not an image
     public void PromoTapOpensTheOfflineAddressWithoutAWebLink(string file)
     {
         Constant.SPLASH_URL = Constant.EXIT_URL = Server + file;

@@ -20,7 +20,7 @@ public abstract class PlayTest
 {
     /// <summary>
     /// A promo server on this machine: "s.txt", "e.txt" and "ftp.txt" name the image "p.png" (2x3) and a
-    /// link; anything else is not found.
+    /// link, "lost.txt" a missing image and "text.txt" an image that is text; anything else is not found.
     /// </summary>
     protected static readonly string Server = Serve();
 
@@ -81,6 +81,8 @@ public abstract class PlayTest
             ["/s.txt"] = Encoding.UTF8.GetBytes(address + "p.png&https://promo.test/splash"),
             ["/e.txt"] = Encoding.UTF8.GetBytes(address + "p.png&https://promo.test/exit"),
             ["/ftp.txt"] = Encoding.UTF8.GetBytes(address + "p.png&ftp://promo.test/file"),
+            ["/lost.txt"] = Encoding.UTF8.GetBytes(address + "lost.png&https://promo.test/link"),
+            ["/text.txt"] = Encoding.UTF8.GetBytes(address + "s.txt&https://promo.test/link"),
             ["/p.png"] = new byte[] { 137, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 2, 0, 0, 0, 3 },
         };
         HttpListener listener = new HttpListener();
