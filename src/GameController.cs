@@ -9,12 +9,8 @@ public class GameController : MonoBehaviour
 
     private void Start()
     {
-        int CurrentViewNo = 0;
-
         // Missing key reads as 0, so a fresh install gets the first field; the array must hold
         // every index ViewScript can save (0 to 3).
-        CurrentViewNo = PlayerPrefs.GetInt("CurrentView");
-
-        Instantiate(mView_Obj[CurrentViewNo]);
+        Instantiate(mView_Obj[PlayerPrefs.GetInt("CurrentView")]);
     }
 }

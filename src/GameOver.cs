@@ -19,8 +19,7 @@ public class GameOver : MonoBehaviour
         mTex_Coin.text = "" + Constant.Current_Coin;
         // Runs once per activation; showing this screen again without a new round would add the
         // same Current_Coin a second time.
-        int a = PlayerPrefs.GetInt("Total_Coin") + Constant.Current_Coin;
-        PlayerPrefs.SetInt("Total_Coin", a);
+        PlayerPrefs.SetInt("Total_Coin", PlayerPrefs.GetInt("Total_Coin") + Constant.Current_Coin);
         mTex_Total.text = PlayerPrefs.GetInt("Total_Coin") + "";
     }
 

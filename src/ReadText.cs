@@ -25,8 +25,7 @@ public class ReadText : MonoBehaviour
         }
         else
         {
-            string splashURL = w.text;
-            splitString = splashURL.Split('&');
+            splitString = w.text.Split('&');
             StartCoroutine(LoadImageFromURL(splitString[0]));
         }
     }

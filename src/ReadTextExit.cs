@@ -22,8 +22,7 @@ public class ReadTextExit : MonoBehaviour
         }
         else
         {
-            string exitURL = w.text;
-            splitString = exitURL.Split('&');
+            splitString = w.text.Split('&');
             StartCoroutine(LoadImageFromURL(splitString[0]));
         }
     }

@@ -85,7 +85,7 @@ public class ScoreManager : MonoBehaviour {
         mTarget_Obj.gameObject.SetActive(true);
         mBall_Obj.gameObject.SetActive(true);
 
-        _mLeft_Ball.text = string.Empty + Constant.RemaingBall; ;
+        _mLeft_Ball.text = string.Empty + Constant.RemaingBall;
         break;
       case GameState.GameScreen.Expert:
         _mCurrent_Text.text = string.Empty + Constant.Current_Score;

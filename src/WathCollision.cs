@@ -31,7 +31,7 @@ public class WathCollision : MonoBehaviour
 
         _moveX = 1.0f;
         _moveY = 1.0f;
-        Image goalTxt = Instantiate(_mGoalText) as Image;
+        Instantiate(_mGoalText);
 
         Constant.isComboShoot = Constant.isLevelShoot = Constant.isMissShoot = Constant.isNetShoot = false;
 
