@@ -18,10 +18,10 @@ public class Constant : MonoBehaviour
     public static bool isComboShoot;
 
     /// <summary>
-    /// Starting ball counts per mode; a miss decrements RemaingBall and the round ends at zero
+    /// Starting ball counts per mode; a miss decrements RemainingBall and the round ends at zero
     /// outside the timed mode.
     /// </summary>
-    public static int Aracde_Ball = 11;
+    public static int Arcade_Ball = 11;
 
     public static int Expert_Ball = 1;
 
@@ -60,7 +60,7 @@ public class Constant : MonoBehaviour
 
     public static int Current_Coin;
 
-    public static int RemaingBall;
+    public static int RemainingBall;
 
     public static bool isTargetShoot;
 

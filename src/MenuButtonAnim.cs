@@ -73,7 +73,7 @@ public class MenuButtonAnim : MonoBehaviour
     /// opens the shop. Pressing several buttons starts several coroutines, and the last to finish
     /// decides the mode.
     /// </summary>
-    IEnumerator RunAnimation(int tochNo)
+    IEnumerator RunAnimation(int buttonNo)
     {
         _mArcde.GetComponent<Animator>().SetBool("off", true);
         yield return new WaitForSeconds(0.25f);
@@ -84,7 +84,7 @@ public class MenuButtonAnim : MonoBehaviour
         _mExpert.GetComponent<Animator>().SetBool("off", true);
         yield return new WaitForSeconds(0.35f);
 
-        switch (tochNo)
+        switch (buttonNo)
         {
             case 0:
                 Constant.GameScreen = Constant.ShopScreen;

@@ -24,13 +24,13 @@ public class ScoreManager : MonoBehaviour {
     Constant.Current_Coin  = 0;
     switch (GameState.gamescreen) {
       case GameState.GameScreen.Arcade:
-        Constant.RemaingBall = Constant.Aracde_Ball;
+        Constant.RemainingBall = Constant.Arcade_Ball;
         break;
       case GameState.GameScreen.Expert:
-        Constant.RemaingBall = Constant.Expert_Ball;
+        Constant.RemainingBall = Constant.Expert_Ball;
         break;
       case GameState.GameScreen.Target:
-        Constant.RemaingBall = 3;
+        Constant.RemainingBall = 3;
         break;
       case GameState.GameScreen.TimeAttack:
         Constant.Total_Time = 60;
@@ -38,7 +38,7 @@ public class ScoreManager : MonoBehaviour {
         // countdown keeps running if the game is slowed or paused.
         time = (int)Time.realtimeSinceStartup;
         // Time attack is bounded by the clock, so the ball count is set high.
-        Constant.RemaingBall = 10000;
+        Constant.RemainingBall = 10000;
         break;
     }
     // Target mode is played without a keeper.
@@ -61,7 +61,7 @@ public class ScoreManager : MonoBehaviour {
         mTime_Obj.gameObject.SetActive(false);
         mBall_Obj.gameObject.SetActive(true);
 
-        _mLeft_Ball.text = string.Empty + Constant.RemaingBall;
+        _mLeft_Ball.text = string.Empty + Constant.RemainingBall;
         break;
       case GameState.GameScreen.TimeAttack:
         _mCurrent_Text.text = string.Empty + Constant.Current_Score;
@@ -85,7 +85,7 @@ public class ScoreManager : MonoBehaviour {
         mTarget_Obj.gameObject.SetActive(true);
         mBall_Obj.gameObject.SetActive(true);
 
-        _mLeft_Ball.text = string.Empty + Constant.RemaingBall;
+        _mLeft_Ball.text = string.Empty + Constant.RemainingBall;
         break;
       case GameState.GameScreen.Expert:
         _mCurrent_Text.text = string.Empty + Constant.Current_Score;
@@ -95,7 +95,7 @@ public class ScoreManager : MonoBehaviour {
         mTime_Obj.gameObject.SetActive(false);
         mBall_Obj.gameObject.SetActive(true);
         mTarget_Obj.gameObject.SetActive(false);
-        _mLeft_Ball.text = string.Empty + Constant.RemaingBall;
+        _mLeft_Ball.text = string.Empty + Constant.RemainingBall;
         break;
     }
   }

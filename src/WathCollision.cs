@@ -60,12 +60,12 @@ public class WathCollision : MonoBehaviour
             _mGoalText.GetComponent<Animator>().SetBool("anim", true);
         }
 
-        // Each miss takes one ball, so RemaingBall must be set before play starts or the round
+        // Each miss takes one ball, so RemainingBall must be set before play starts or the round
         // ends at once.
         if (Constant.isMissShoot)
         {
             Constant.isMissShoot = false;
-            Constant.RemaingBall--;
+            Constant.RemainingBall--;
             _mMissText.gameObject.SetActive(true);
             _mMissText.GetComponent<Animator>().SetBool("exit", false);
             _mMissText.GetComponent<Animator>().SetBool("anim", true);
@@ -89,7 +89,7 @@ public class WathCollision : MonoBehaviour
         // The non-timed modes end when balls run out, after a 0.2 s delay; the timed mode ends
         // when ScoreManager's _m reaches 0. Update keeps starting a new GameOver coroutine every
         // frame until the scene loads.
-        if ((Constant.RemaingBall <= 0) && GameState.gamescreen != GameState.GameScreen.TimeAttack)
+        if ((Constant.RemainingBall <= 0) && GameState.gamescreen != GameState.GameScreen.TimeAttack)
         {
             StartCoroutine(GameOver());
         }
@@ -106,8 +106,8 @@ public class WathCollision : MonoBehaviour
         {
             // Uses Time.deltaTime inside FixedUpdate, which there equals the fixed step; at speed
             // 0.5 the target moves about 0.5 units per second on each axis.
-            Vector3 _directionX = new Vector3(_moveX, _moveY, 0.0f) * (Time.deltaTime * _speed);
-            transform.Translate(_directionX);
+            Vector3 direction = new Vector3(_moveX, _moveY, 0.0f) * (Time.deltaTime * _speed);
+            transform.Translate(direction);
         }
     }
     void OnCollisionEnter(Collision col)

@@ -38,7 +38,7 @@ public class RoundTests : PlayTest
         Constant.isMissShoot = true;
         Run("wait 0.02");
         Assert.NotNull(Find("MissText"));
-        Assert.Equal(0, Constant.RemaingBall);
+        Assert.Equal(0, Constant.RemainingBall);
         Run("wait 0.3");
         Assert.Equal("Menu", Player.scene);
         Assert.Equal(1, Count("interstitial shown"));
@@ -58,7 +58,7 @@ public class RoundTests : PlayTest
         Assert.Null(Find("LevelText"));
         Assert.Null(Find("GreatText"));
         Assert.NotNull(Find("MissText"));
-        Assert.Equal(2, Constant.RemaingBall);
+        Assert.Equal(2, Constant.RemainingBall);
     }
 
     [Fact]
