@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Static holders for M; only the fields are shown.
+/// Static values kept across scenes; nothing in these scripts reads them.
 /// </summary>
 public class M : MonoBehaviour
 {

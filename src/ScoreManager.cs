@@ -12,7 +12,7 @@ public class ScoreManager : MonoBehaviour {
   public GameObject mTarget_Obj;
 
   private float TimeCounter;
-  private float CurrentElespedTime;
+  private float CurrentElapsedTime;
 
   public GameObject mKeeper;
   public int time;
